@@ -99,7 +99,7 @@ namespace Telerik.Windows.Controls
         protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
         {
             FrameworkElement element = base.GenerateElement(cell, dataItem);
-            if (element is ContentPresenter && this.DataMemberBinding != null)
+            if (this.CellTemplateSelector != null && this.DataMemberBinding != null)
             {
                 // Tag is free on the cell's presenter; the binding raises TargetUpdated on every
                 // PropertyChanged of the member, even when its value stays the same.
@@ -118,7 +118,7 @@ namespace Telerik.Windows.Controls
             // ContentPresenter chooses its template only when its Content changes, and the row's
             // item stays the same, so the selector is asked again here.
             ContentPresenter presenter = (ContentPresenter)sender;
-            presenter.ContentTemplate = this.CellTemplateSelector?.SelectTemplate(presenter.Content, presenter);
+            presenter.ContentTemplate = this.CellTemplateSelector.SelectTemplate(presenter.Content, presenter);
         }
     }
 }
