@@ -18,10 +18,10 @@ namespace WPFTemplateSelectors
 
             // Ten rows, all starting as Text; rows 0, 2, 4, 6 and 8 hold true and the odd rows
             // hold false, so the check boxes differ once a row is switched to Bool.
-            this.DataContext = new ObservableCollection<SampleViewModel>(Enumerable.Range(0, 10).Select(c => new SampleViewModel()
+            this.DataContext = new ObservableCollection<SampleViewModel>(Enumerable.Range(0, 10).Select(index => new SampleViewModel()
             {
                 Type = DisplayTypes.Text,
-                Value = c % 2 == 0
+                Value = index % 2 == 0
             }));
 
             ((GridViewComboBoxColumn)this.SampleGrid.Columns["Type"]).ItemsSource = new List<DisplayTypes>() { DisplayTypes.Bool, DisplayTypes.Text };
